@@ -149,7 +149,7 @@ namespace Tests
 			again.Start();
 			Assert.True(again.__main_chksmsaktiv.Checked);
 			Assert.Equal("200,800,200,800", again.__main_txtsmspattern.Text);
-			again.__main_frmhaupt.Dispose();
+			Program.Close(again);
 		}
 
 		[Fact]

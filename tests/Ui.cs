@@ -111,6 +111,12 @@ namespace Tests
 
 		public void Dispose()
 		{
+			Close(b);
+		}
+
+		/// <summary>Stops a program's watchers and closes its window, so that it sees no later test's device folder.</summary>
+		public static void Close(b4p b)
+		{
 			foreach (FieldInfo f in typeof(b4p).GetFields())
 			{
 				object o = f.GetValue(b);

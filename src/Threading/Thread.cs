@@ -102,8 +102,12 @@ namespace Threading{
 		{
       // The table entry must be a b4p.del0 delegate, which holds only for a non-legacy host.
       b4p.del0 method = (b4p.del0)htSubs[b4pname(ThreadSub)];
-      method();
-			running = false;
+      try{
+        method();
+      }finally{
+			  // Also after an Abort, so that Running turns false when the thread ends.
+			  running = false;
+      }
 		}//threadcode
 
 		private void threadcodeIDE()
