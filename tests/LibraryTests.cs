@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Windows.Forms;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -99,5 +101,195 @@ namespace Tests
 			Assert.Equal(-32768, hw.GetAsyncKeyStateMe(hw.VKTTALK));
 			Assert.Equal(-32768, hw.GetKeyStateMe(hw.VKTTALK));
 		}
+			[Fact]
+		public void ContextMenuClickTellsTheItemAndItsIndex()
+		{
+			FormLib.ContextMenu menu = new FormLib.ContextMenu();
+			menu.AddItem("Copy");
+			menu.AddItem("Cut");
+			menu.AddItem("Paste");
+			menu.RemoveItem(0);
+			object sender = null;
+			menu.Click += (s, e) => sender = s;
+			menu.Value.MenuItems[1].PerformClick();
+			Assert.Equal("Paste", menu.SelectedText);
+			Assert.Equal(1, menu.SelectedIndex);
+			Assert.Equal(new object[] { menu, "Click" }, (object[])sender);
+		}
+
+		[Fact]
+		public void ThreadRunsAProgramsSubByNameAndRefusesASecondStartWhileItRuns()
+		{
+			using (Program p = new Program("SMSPATTERN=100,100", "SMSPROFILETIME=0"))
+			{
+				Threading.Thread thread = new Threading.Thread(p.b);
+				Assert.True(thread.Start("Main.ThreadCode2"));
+				Assert.True(thread.Running);
+				Assert.False(thread.Start("ThreadCode2"));
+				Assert.True(thread.Join(3000));
+				Assert.False(thread.Running);
+				Assert.Equal(3, File.ReadAllLines(Path.Combine(p.Device, "led.log")).Length);
+				Assert.Equal("Start - Main.Nothing not found", Assert.Throws<Exception>(() => thread.Start("Main.Nothing")).Message);
+			}
+		}
+
+		[Theory]
+		[InlineData("_main_tick", "Tick")]
+		[InlineData("_timer_tick", "Timer.Tick")]
+		[InlineData("main_tick", "TICK")]
+		public void ThreadNamesSubsWithThePrefixOfTheHostsKeys(string key, string name)
+		{
+			Host.b4p host = new Host.b4p();
+			bool ran = false;
+			host.htSubs[key] = new Dbasic.b4p.del0(() => { ran = true; return ""; });
+			Threading.Thread thread = new Threading.Thread(host);
+			Assert.True(thread.Start(name));
+			Assert.True(thread.Join(2000));
+			Assert.True(ran);
+		}
+
+		[Fact]
+		public void ProcessTellsTheExitCodeAndRaisesExit()
+		{
+			Threading.Process process = new Threading.Process();
+			System.Threading.ManualResetEvent exited = new System.Threading.ManualResetEvent(false);
+			process.Exit += delegate { exited.Set(); };
+			Assert.True(process.Start("/bin/sh", "-c \"exit 3\""));
+			Assert.True(process.WaitForExit(5000));
+			Assert.True(exited.WaitOne(5000));
+			Assert.Equal(3, process.ExitCode);
+			Assert.False(process.Running);
+			Assert.True(process.Start("/bin/sleep", "30"));
+			Assert.False(process.Start("/bin/sleep", "30"));
+			process.Kill();
+			Assert.True(process.WaitForExit(5000));
+			Assert.False(process.Running);
+		}
+
+		[Fact]
+		public void FlagsLetOneThreadWaitForAnother()
+		{
+			Threading.EventFlag flag = new Threading.EventFlag(false);
+			new System.Threading.Thread(() => { System.Threading.Thread.Sleep(50); flag.Set(); }).Start();
+			Assert.True(flag.WaitFor(5000));
+			Assert.False(flag.WaitFor(50));
+			Threading.LockFlag held = new Threading.LockFlag();
+			held.Wait();
+			bool other = true;
+			System.Threading.Thread waiter = new System.Threading.Thread(() => other = held.WaitFor(50));
+			waiter.Start();
+			waiter.Join();
+			Assert.False(other);
+			held.Reset();
+		}
+
+		[Fact]
+		public void DoorCreatesRunsAndTakesObjects()
+		{
+			Door.Object door = new Door.Object(false);
+			door.CreateNew("System.Text.StringBuilder");
+			Assert.Same(door.Value, door.RunMethod("Append", "abc", "System.String"));
+			door.SetProperty("Capacity", "64");
+			Door.ObjectArray args = new Door.ObjectArray(2);
+			args.SetValue(0, "1", "System.Int32");
+			args.SetObject(1, "-");
+			door.RunMethod("Insert", args.Value);
+			Assert.Equal("a-bc", door.RunMethod("ToString"));
+			Assert.Equal(4, door.GetProperty("Length"));
+			Assert.Equal(64, door.GetProperty("Capacity"));
+			FormLib.ContextMenu menu = new FormLib.ContextMenu();
+			Hashtable objects = new Hashtable();
+			objects["__main_menu1"] = menu;
+			door.FromLibrary("Main.Menu1", "cm", objects);
+			Assert.Same(menu.Value, door.Value);
+			Assert.Throws<Exception>(() => door.FromLibrary("Menu1", "cm", objects));
+			TextBox box = new TextBox();
+			door.FromControl(box);
+			door.SetProperty("Text", "typed");
+			Assert.Equal("typed", box.Text);
+		}
+
+		[Fact]
+		public void DoorConvertsTextToThePropertysType()
+		{
+			Door.Object door = new Door.Object(false);
+			CheckBox box = new CheckBox();
+			door.FromControl(box);
+			door.SetProperty("Checked", "True");
+			door.SetProperty("CheckState", "indeterminate");
+			door.SetProperty("Left", "3.7");
+			Assert.True(box.Checked);
+			Assert.Equal("Indeterminate", door.GetProperty("CheckState"));
+			Assert.Equal(4, box.Left);
+			Door.ObjectArray values = new Door.ObjectArray(2);
+			values.SetValue(0, "xyz", "System.Char");
+			values.SetValue(1, "0.5", "System.Double");
+			Assert.Equal(new object[] { 'x', 0.5 }, values.Value);
+		}
+
+		[Fact]
+		public void DoorEventHandsAnyEventOnWithItsArguments()
+		{
+			Button button = new Button();
+			Door.Event events = new Door.Event(button, "keydown");
+			object[] sender = null;
+			events.NewEvent += (s, e) => sender = (object[])s;
+			KeyEventArgs key = new KeyEventArgs(Keys.A);
+			typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, new object[] { key });
+			Assert.Equal(new object[] { events, "NewEvent" }, sender);
+			Assert.Same(key, events.Data);
+		}
+
+		[Fact]
+		public void BitwiseWorksOnBitsHexAndText()
+		{
+			Bitwise.Bitwise bit = new Bitwise.Bitwise(1252);
+			Assert.Equal("00000000000000000000000000000101", bit.DecToBin(5));
+			Assert.Equal(new string('1', 32), bit.DecToBin(-1));
+			Assert.Equal(-1, bit.BinToDec(new string('1', 32)));
+			Assert.Equal("ffffffff", bit.DecToHex(-1));
+			Assert.Equal(0xF0, bit.HexToDec("F0"));
+			Assert.Equal(0xF0u, bit.HexToDec2("f0"));
+			Assert.Equal(7, bit.SetBit(5, 1));
+			Assert.Equal(4, bit.ClearBit(5, 0));
+			Assert.True(bit.GetBit(0xF0, 4));
+			Assert.False(bit.GetBit(0xF0, 3));
+			Assert.Equal(20, bit.ShiftLeft(5, 2));
+			Assert.Equal(-1, bit.ShiftRight(-1, 4));
+			Assert.Equal(0x0Fu, bit.ShiftRight(0xF0u, 4));
+			Assert.Equal(0, bit.AND(5, 0xF0));
+			Assert.Equal(0xF5, bit.OR(5, 0xF0));
+			Assert.Equal(-6, bit.XOR(-1, 5));
+			Assert.Equal(-1, bit.Complement(0));
+			byte[] bytes = bit.StringToBytes("xGrüße", 1, 5);
+			Assert.Equal(new byte[] { 0x47, 0x72, 0xFC, 0xDF, 0x65 }, bytes);
+			Assert.Equal("üß", bit.BytesToString(bytes, 2, 2));
+		}
+
+		[Fact]
+		public void BitwiseBit31AndBinaryTextOfOtherLengths()
+		{
+			Bitwise.Bitwise bit = new Bitwise.Bitwise();
+			Assert.Equal(int.MinValue, bit.SetBit(0, 31));
+			Assert.Equal(0x80000000u, bit.SetBit(0u, 31));
+			Assert.Equal(0x7FFFFFFFu, bit.ClearBit(uint.MaxValue, 31));
+			Assert.True(bit.GetBit(int.MinValue, 31));
+			Assert.True(bit.GetBit(0x80000000u, 31));
+			Assert.Equal("1" + new string('0', 31), bit.DecToBin(0x80000000u));
+			Assert.Equal(5, bit.BinToDec("101"));
+			Assert.Equal(5, bit.BinToDec("1x1"));
+			Assert.Equal(1, bit.BinToDec(new string('0', 31) + "1" + "1"));
+			Assert.Equal(uint.MaxValue, bit.BinToDec2(new string('1', 40)));
+			Assert.Equal(0u, bit.BinToDec2(""));
+		}
+	}
+}
+
+namespace Tests.Host
+{
+	/// <summary>A host program as another program of this dialect has it: its subs in htSubs.</summary>
+	public class b4p
+	{
+		public Hashtable htSubs = new Hashtable();
 	}
 }
