@@ -79,12 +79,11 @@ namespace Dbasic.EnhancedControls
 
 	public class CEnhancedLabel : Label
 	{
-		private b4p b;
 		public string name;
 
+		// A label raises no events, so it keeps no b4p.
 		public CEnhancedLabel(b4p b)
 		{
-			this.b = b;
 		}
 
 		public bool Transparent
