@@ -131,6 +131,7 @@ namespace Tests
 		[InlineData("*none*", Normal, 0)]
 		[InlineData("*none*", "SMSPROFILESILENT=1", 3)]
 		[InlineData("", "SMSAKTIV=0", 0)]
+		[InlineData("*vibrate*", Normal, 0)]
 		public void AnSmsPlaysOnlyWhenItsBoxAndTheActiveProfilesBoxAreOn(string sound, string setting, int changes)
 		{
 			using (Program p = new Program(Sms, Normal, Quick, setting))
@@ -139,17 +140,21 @@ namespace Tests
 					Profile(p, sound);
 				Put(p, "sms/1", "hello");
 				Assert.Equal(changes, Wait(p, 3, changes == 0 ? 800 : 3000).Length);
+				Assert.False(changes == 0 && File.Exists(Path.Combine(p.Device, "sound")));
 			}
 		}
 
 		[Theory]
-		[InlineData("1", "EMAILPROFILENORMAL=1", 3)]
-		[InlineData("1", "EMAILAKTIV=0", 0)]
-		[InlineData("0", "EMAILPROFILENORMAL=1", 0)]
-		public void NewEmailPlaysWhenTheUnreadStateIsNotZero(string unread, string setting, int changes)
+		[InlineData("1", "", "EMAILPROFILENORMAL=1", 3)]
+		[InlineData("1", "", "EMAILAKTIV=0", 0)]
+		[InlineData("0", "", "EMAILPROFILENORMAL=1", 0)]
+		[InlineData("1", "*vibrate*", "EMAILPROFILENORMAL=1", 0)]
+		public void NewEmailPlaysWhenTheUnreadStateIsNotZero(string unread, string sound, string setting, int changes)
 		{
 			using (Program p = new Program("EMAILAKTIV=1", "EMAILPROFILENORMAL=1", Quick, setting))
 			{
+				if (sound != "")
+					Profile(p, sound);
 				if (unread == "0")
 				{
 					Put(p, "state/MessagingTotalEmailUnread", "2");
@@ -159,6 +164,7 @@ namespace Tests
 				}
 				Put(p, "state/MessagingTotalEmailUnread", unread);
 				Assert.Equal(changes, Wait(p, 3, changes == 0 ? 800 : 3000).Length);
+				Assert.False(changes == 0 && File.Exists(Path.Combine(p.Device, "sound")));
 			}
 		}
 	}

@@ -50,6 +50,8 @@ namespace Tests
 			reg.DeleteValue("\\Software\\Test", "Raw");
 			Assert.Equal(3, reg.ValueCount("\\Software\\Test"));
 			Assert.Equal("", reg.GetString("\\Software\\Test", "Raw"));
+			reg.SetMultiStringValue("\\Software\\Test", "Lines", new string[0]);
+			Assert.Empty(reg.GetStringsArray("\\Software\\Test", "Lines"));
 			reg.DeleteSubKey("\\Software", "Test");
 			Assert.Empty(reg.GetSubKeyNames("\\Software"));
 		}
@@ -207,6 +209,9 @@ namespace Tests
 			door.FromControl(box);
 			door.SetProperty("Text", "typed");
 			Assert.Equal("typed", box.Text);
+			Assert.Null(door.GetProperty("Tag"));
+			door.SetProperty("Text", null);
+			Assert.Equal("", box.Text);
 		}
 
 		[Fact]

@@ -155,15 +155,16 @@ namespace Tests
 		[Fact]
 		public void HideWithNoDropsTheEdits()
 		{
-			using (Program p = new Program())
+			using (Program p = new Program("VIBRATORNR=2"))
 			{
 				string before = File.ReadAllText(p.Ini);
 				Ui.Click(p.b.__main_chkphoneaktiv);
 				p.b.__main_numsmssilenttimeout.Value = 100;
-				Ui.Answer("No", () => p.b.__main_mnuhide.PerformClick());
+				Assert.DoesNotContain(Ui.Answer("OK", () => Ui.Answer("No", () => p.b.__main_mnuhide.PerformClick())), t => t.StartsWith("An error"));
 				Assert.Equal(before, File.ReadAllText(p.Ini));
 				Assert.Equal("0", p.Slots[4]);
 				Assert.False(p.b.__main_chkphoneaktiv.Checked);
+				Assert.Equal(1, p.b.__main_numvibrator.Value);
 				Assert.Equal(5000, p.b.__main_numsmssilenttimeout.Value);
 			}
 		}

@@ -247,12 +247,6 @@ namespace Dbasic
                     _z = (dzVar8).ToString((IFormatProvider)cul);
                 }
                 ((System.Windows.Forms.Control)this.__main_txtemailpattern).Text = ((System.Windows.Forms.Control)this.__main_txtemailpattern).Text.Replace(" ", "");
-                CEnhancedNumUpDown dzVar9 = (this.__main_numvibrator);
-                String tmpVar20 = ((String[])this.var__main_inifile)[0];
-                _x = tmpVar20;
-                // Slot 0 is assigned before the range below is set, so the value is checked
-                // against the range that is current at this point.
-                dzVar9.Value = new Decimal((int)(_x == null ? 0.0 : Double.Parse(((_x) == "" ? "0" : (_x)), (IFormatProvider)cul)));
                 this.__main_numvibrator.Minimum = new Decimal((int)0);
                 if ((cPPC).ToLower(cul) == "true")
                 {
@@ -265,6 +259,12 @@ namespace Dbasic
                     // When not running on the device, only 0 and 1 can be chosen.
                     this.__main_numvibrator.Maximum = new Decimal((int)1);
                 }
+                CEnhancedNumUpDown dzVar9 = (this.__main_numvibrator);
+                String tmpVar20 = ((String[])this.var__main_inifile)[0];
+                _x = tmpVar20;
+                // Slot 0 is assigned after the range above is set; a stored number above the
+                // highest LED takes the highest one.
+                dzVar9.Value = Math.Min(new Decimal((int)(_x == null ? 0.0 : Double.Parse(((_x) == "" ? "0" : (_x)), (IFormatProvider)cul))), this.__main_numvibrator.Maximum);
                 CEnhancedNumUpDown dzVar10 = (this.__main_numsmssilenttimeout);
                 String tmpVar21 = ((String[])this.var__main_inifile)[10];
                 _y6 = tmpVar21;

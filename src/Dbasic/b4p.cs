@@ -117,13 +117,13 @@ namespace Dbasic
 					else if (_z7 == "*VIBRATE*")
 					{
 						// Vibrate profile: slot 8 (SMSPROFILEVIBRATE) decides whether the pattern
-						// plays. The ringer is switched off here, and the thread sets it back to
-						// vibrate once the pattern has played, keyed on pbprofilevibrate.
+						// plays. Only then is the ringer switched off here, and the thread sets it
+						// back to vibrate once the pattern has played, keyed on pbprofilevibrate.
 						if (LCompareEqual((_z4 = ((string[])this.var__main_inifile)[8]) ?? "", "1"))
 						{
-							_z1 = "true";}
+							_z1 = "true";
+							this.__main_sndnotify.SetRingerOff();}
 						this.var__main_pbprofilevibrate = "true";
-						this.__main_sndnotify.SetRingerOff();
 						_z6 = true;}
 					else if (_z7 == "")
 					{

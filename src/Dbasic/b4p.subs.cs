@@ -223,9 +223,9 @@ break;
 case "*VIBRATE*":
 if (LCompareEqual(((string[]) var__main_inifile)[14] ?? "", "1")) {
 _vis = "true";
+__main_sndnotify.SetRingerOff();
 }
 var__main_pbprofilevibrate = "true";
-__main_sndnotify.SetRingerOff();
 break;
 default:
 if (LCompareEqual(((string[]) var__main_inifile)[12] ?? "", "1")) {

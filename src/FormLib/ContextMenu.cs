@@ -77,6 +77,8 @@ namespace FormLib{
     #endregion properties
     public void Dispose(){
       this.Click = null;
+      if (this.cm != null)
+        this.cm.Dispose();
       this.cm = null;
     }
   }//class ContextMenu

@@ -46,7 +46,10 @@ namespace LEDs
 			ledInfo.LedNum = ledID;
 			ledInfo.OffOnBlink = 1;//blink forever
 			// Only the LED number and state are set. The timing and meta-cycle fields stay zero.
-			NLedSetDevice(2, ref ledInfo); //NLED_SETTINGS_INFO_ID
+			if (!NLedSetDevice(2, ref ledInfo)) //NLED_SETTINGS_INFO_ID
+			{
+				throw new Win32Exception(Marshal.GetLastWin32Error(), "Error setting LED");
+			}
 		}
 
 		public void DeActivateLed(int ledID)
@@ -54,7 +57,10 @@ namespace LEDs
 			NLED_SETTINGS_INFO ledInfo = new NLED_SETTINGS_INFO();
 			ledInfo.LedNum = ledID;
 			ledInfo.OffOnBlink = 0;//off
-			NLedSetDevice(2, ref ledInfo); //NLED_SETTINGS_INFO_ID
+			if (!NLedSetDevice(2, ref ledInfo)) //NLED_SETTINGS_INFO_ID
+			{
+				throw new Win32Exception(Marshal.GetLastWin32Error(), "Error setting LED");
+			}
 		}
 	}
 }

@@ -109,17 +109,17 @@ namespace Registry
         public void CreateSubKey(string SubKey, string NewSubKey) 
         {
             uint phkResult  = 0;
-            // The parent key is opened relative to the root set by RootKey; it is closed along
-            // with the new key only when creation succeeds, otherwise the throw leaves it open.
+            // The parent key is opened relative to the root set by RootKey; it is closed before
+            // the result is checked, and the new key only when creation succeeds.
             uint thHandle   = OpenSubKey(SubKey);
             KeyDisposition disposition = (KeyDisposition)0;
             RegOptions options = RegOptions.NonVolatile;
             int result      = RegCreateKeyEx(thHandle, NewSubKey, 0, null, options, 0, IntPtr.Zero, ref phkResult, ref disposition);
+            Close(thHandle);
             
             if (result != 0)
                 throw new ExternalException("An error occured creating the registry key.");
 
-            Close(thHandle);
             Close(phkResult);
         }
 
@@ -139,16 +139,19 @@ namespace Registry
         public void DeleteSubKeyTree(string SubKey, string RemoveKey)
         {
             uint regKey     = OpenSubKey(SubKey);
-            // The return code of RegDeleteKey is ignored, so a failed delete is silent.
-            RegDeleteKey(regKey, RemoveKey);
+            int result      = RegDeleteKey(regKey, RemoveKey);
             Close(regKey);
+            if (result != 0)
+                throw new ExternalException("An error occured deleting the registry key.");
         }
 
         public void DeleteSubKey(string SubKey, string RemoveKey)
         {
             uint regKey     = OpenSubKey(SubKey);
-            RegDeleteKey(regKey, RemoveKey);
+            int result      = RegDeleteKey(regKey, RemoveKey);
             Close(regKey);
+            if (result != 0)
+                throw new ExternalException("An error occured deleting the registry key.");
         }
 
         public string[] GetSubKeyNames(string SubKey)
@@ -275,16 +278,19 @@ namespace Registry
                 {
                     string str  = System.Text.Encoding.Unicode.GetString(buffer, 0, length);
                     // Registry strings carry a trailing null; cutting at the first '\0' drops it.
-                    // Example: a 10-byte buffer "abcd\0" decodes to five chars and returns "abcd".
-                    return str.Substring(0, str.IndexOf('\0'));
+                    // Example: a 10-byte buffer "abcd\0" decodes to five chars and returns "abcd";
+                    // a string without a null is returned whole.
+                    return str.Split(new char[] {'\0'})[0];
                 }
                 case RegistryValueKind.REG_MULTI_SZ:
                 {
                     string str  = System.Text.Encoding.Unicode.GetString(buffer, 0, length);
                     // A multi-string ends with two nulls; everything before them is split on
-                    // single nulls. Example: "a\0bc\0\0" gives {"a", "bc"}.
-                    str         = str.Substring(0, str.IndexOf("\0\0"));
-                    return str.Split(new char[] {'\0'});
+                    // single nulls. Example: "a\0bc\0\0" gives {"a", "bc"}. Without two nulls the
+                    // trailing null is cut, and an empty list ("\0") gives no strings.
+                    int end     = str.IndexOf("\0\0", StringComparison.Ordinal);
+                    str         = str.Substring(0, end < 0 ? str.TrimEnd('\0').Length : end);
+                    return str.Length == 0 ? new string[0] : str.Split(new char[] {'\0'});
                 }
                 case RegistryValueKind.REG_BINARY:
                 {
@@ -390,8 +396,8 @@ namespace Registry
             int retvalue = RegDeleteValue(regKey, ValueName);
             Close(regKey);
 
-          // Only error 87 is reported; any other failure of the delete is silent.
-          if(retvalue == 87)
+          // Any failure of the delete is reported, a missing value among them.
+          if(retvalue != 0)
                 throw new ArgumentException("name is not a valid reference to a value (and throwOnMissingValue is true) or name is null");
         }
 
@@ -749,6 +755,9 @@ namespace Door
         private object[] eventObject;
         private EventHandler p;
         private object args;
+        private object source;
+        private EventInfo eInfo;
+        private Delegate handler;
 
         public event EventHandler NewEvent
         {
@@ -767,7 +776,8 @@ namespace Door
             // are read from Data.
             eventObject             = new object[] {this, "NewEvent"};
 
-            EventInfo       eInfo   = Object.GetType().GetEvent(Event, BindingFlags.Static | BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            source                  = Object;
+            eInfo                   = Object.GetType().GetEvent(Event, BindingFlags.Static | BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
             
             Dictionary<Type, Delegate> newDelegate = new Dictionary<Type, Delegate>(16);
             newDelegate.Add(typeof(System.ComponentModel.CancelEventHandler), new System.ComponentModel.CancelEventHandler(eventHandler));
@@ -778,7 +788,8 @@ namespace Door
             newDelegate.Add(typeof(System.Windows.Forms.PaintEventHandler), new System.Windows.Forms.PaintEventHandler(eventHandler));   
             // Only the six handler types in the table are supported; any other event type throws
             // KeyNotFoundException.
-            eInfo.AddEventHandler(Object, newDelegate[eInfo.EventHandlerType]);
+            handler                 = newDelegate[eInfo.EventHandlerType];
+            eInfo.AddEventHandler(Object, handler);
         }
 
         public object Data
@@ -797,6 +808,7 @@ namespace Door
         public void Dispose()
         {
             p   = null;
+            eInfo.RemoveEventHandler(source, handler);
         }
     }
     #endregion
@@ -810,10 +822,11 @@ namespace Door
     
         public static object KabelEreh(object o)
         {
-            Type t                  = o.GetType();
+            Type t                  = o == null ? null : o.GetType();
         
-            // Enum values are returned by name so script code receives plain strings.
-            if(t.IsEnum)
+            // Enum values are returned by name so script code receives plain strings; null is
+            // returned as it is.
+            if(t != null && t.IsEnum)
                 return ((Enum)o).ToString();
             else
                 return o;
@@ -821,7 +834,7 @@ namespace Door
 
         public static object YazeEreh(object o, Type t)
         {
-            if(o.GetType() == typeof(string))
+            if(o is string)
             {
                 if(t == typeof(string))
                     return o;
