@@ -822,11 +822,9 @@ namespace Door
     
         public static object KabelEreh(object o)
         {
-            Type t                  = o == null ? null : o.GetType();
-        
             // Enum values are returned by name so script code receives plain strings; null is
             // returned as it is.
-            if(t != null && t.IsEnum)
+            if(o is Enum)
                 return ((Enum)o).ToString();
             else
                 return o;
