@@ -625,9 +625,9 @@ namespace Door
             // A getter with one parameter is an indexer and is given Index; otherwise Index is
             // ignored.
             if(mInfo.GetParameters().GetLength(0) == 1)
-                return _Helper.KabelEreh(pInfo.GetValue(o, new object[] {Index}));
+                return _Helper.ToScriptValue(pInfo.GetValue(o, new object[] {Index}));
             else
-                return _Helper.KabelEreh(pInfo.GetValue(o, null));
+                return _Helper.ToScriptValue(pInfo.GetValue(o, null));
         }
 
         public void SetProperty(string Property, string Value)
@@ -644,7 +644,7 @@ namespace Door
             Type pt             = pInfo.PropertyType;
             
             // String input is converted to the property type; other values pass through unchanged.
-            object oValue       = _Helper.YazeEreh(Value, pt);
+            object oValue       = _Helper.FromScriptValue(Value, pt);
         
             pInfo.SetValue(o, oValue, null);
         }
@@ -663,7 +663,7 @@ namespace Door
                 
             Type pt             = pInfo.PropertyType;
 
-            object oValue       = _Helper.YazeEreh(Value, pt);
+            object oValue       = _Helper.FromScriptValue(Value, pt);
 
 
             pInfo.SetValue(o, oValue, new object[] {Index});
@@ -676,13 +676,13 @@ namespace Door
 
         public object RunMethod(string Method, string Arg1, string Type1)
         {
-            return RunMethod(Method, new object[] {_Helper.YazeEreh(Arg1, System.Type.GetType(Type1, true))});
+            return RunMethod(Method, new object[] {_Helper.FromScriptValue(Arg1, System.Type.GetType(Type1, true))});
         }
         
         public object RunMethod(string Method, string Arg1, string Type1, string Arg2, string Type2)
         {
-            return RunMethod(Method, new object[] {_Helper.YazeEreh(Arg1, System.Type.GetType(Type1, true)),
-                _Helper.YazeEreh(Arg2, System.Type.GetType(Type2, true))});
+            return RunMethod(Method, new object[] {_Helper.FromScriptValue(Arg1, System.Type.GetType(Type1, true)),
+                _Helper.FromScriptValue(Arg2, System.Type.GetType(Type2, true))});
         }
 
         public object RunMethod(string Method, object[] Args)
@@ -729,7 +729,7 @@ namespace Door
 
         public void SetValue(int Index, string Value, string Type)
         {
-            o[Index]                = _Helper.YazeEreh(Value, System.Type.GetType(Type, true));
+            o[Index]                = _Helper.FromScriptValue(Value, System.Type.GetType(Type, true));
         }
 
         public void SetObject(int Index, object Object)
@@ -820,7 +820,7 @@ namespace Door
         /// </summary>
         static CultureInfo cul      = new CultureInfo("en-US", false);
     
-        public static object KabelEreh(object o)
+        public static object ToScriptValue(object o)
         {
             // Enum values are returned by name so script code receives plain strings; null is
             // returned as it is.
@@ -830,7 +830,7 @@ namespace Door
                 return o;
         }
 
-        public static object YazeEreh(object o, Type t)
+        public static object FromScriptValue(object o, Type t)
         {
             if(o is string)
             {
