@@ -289,10 +289,9 @@ namespace Dbasic
         {
             try
             {
-                // The dialog result is compared as an int string. "6" is the numeric value of
-                // DialogResult.Yes. Any other answer reloads the stored options, which throws away
-                // the edits made in the form.
-                if (((int)MessageBox.Show("Save changes ?", "VibroCFG", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1)).ToString(cul) == "6")
+                // Any answer but Yes reloads the stored options, which throws away the edits made
+                // in the form.
+                if (MessageBox.Show("Save changes ?", "VibroCFG", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
                     __main_iniwrite();
                 }

@@ -246,9 +246,9 @@ namespace Dbasic
 		private string __main_mnuexit_click()
 		{
 		try{
-			// A result of 6 is DialogResult.Yes, which saves the settings. Any other answer
-			// reloads the INI, so unsaved edits in memory are dropped before the program closes.
-			if (((int) MessageBox.Show("Save changes ?", "VibroCFG", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1)).ToString(cul) == "6")
+			// Yes saves the settings. Any other answer reloads the INI, so unsaved edits in memory
+			// are dropped before the program closes.
+			if (MessageBox.Show("Save changes ?", "VibroCFG", MessageBoxButtons.YesNo, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 			{
 				this.__main_iniwrite();}
 			else
