@@ -10,11 +10,10 @@ namespace Dbasic
 	{
 		private string __main_phonefreigabe()
 		{
-			string _z0 = "";
 		try{
 			// Slot 4 holds PHONEAKTIV. Only the value "1" enables the phone pattern controls, and
 			// any other value disables them.
-			if (LCompareEqual((_z0 = ((string[])this.var__main_inifile)[4]) ?? "", "1"))
+			if (LCompareEqual(((string[])this.var__main_inifile)[4] ?? "", "1"))
 			{
 				this.__main_txtphonepattern.Enabled = Boolean.Parse("true".ToLower(cul));
 				this.__main_btnphonetest.Enabled = Boolean.Parse("true".ToLower(cul));
@@ -36,7 +35,7 @@ namespace Dbasic
 		
 		private string __main_chksmsprofile2_click()
 		{
-			string _z0;
+			string _chksmsprofile2_click;
 		try{
 			// Slot 7 holds SMSPROFILESILENT as "1" or "0", following the checkbox state.
 			if (this.__main_chksmsprofile2.Checked.ToString(cul).ToLower(cul) == "true")
@@ -45,12 +44,12 @@ namespace Dbasic
 			else
 			{
 				((string[])this.var__main_inifile)[7] = "0";}
-			_z0 = "";}
+			_chksmsprofile2_click = "";}
 		catch (Exception ex)
 		{
 			this.ShowError(ex, "__main_chksmsprofile2_click");
-			_z0 = "";}
-		return _z0;}
+			_chksmsprofile2_click = "";}
+		return _chksmsprofile2_click;}
 		
 		
 		private string __main_btnphonetest_click()
@@ -73,76 +72,72 @@ namespace Dbasic
 		
 		private string __main_numemailtime_valuechanged()
 		{
-			string _z0;
+			string _numemailtime_valuechanged;
 		try{
 			((string[])this.var__main_inifile)[16] = this.__main_numemailtime.Value.ToString(cul);
-			_z0 = "";}
+			_numemailtime_valuechanged = "";}
 		catch (Exception ex)
 		{
 			this.ShowError(ex, "__main_numemailtime_valuechanged");
-			_z0 = "";}
-		return _z0;}
+			_numemailtime_valuechanged = "";}
+		return _numemailtime_valuechanged;}
 		
 		
 		private string __main_intercept_messagereceived()
 		{
-			string _z0 = "";
-			string _z1 = "";
-			string _z2 = "";
-			string _z3 = "";
-			string _z4 = "";
-			string _z5 = "";
+			string _options = "";
+			string _vis = "";
 		try{
 				// Only acts when SMS notification is enabled (INI slot 5, written as SMSAKTIV) and
 				// no call is in progress; the state value is compared as the literal text "False".
-				if (LCompareEqual((_z2 = ((string[])this.var__main_inifile)[5]) ?? "", "1") && this.__main_sysstatephone.GetState(this.var__main_csstatetalkingcall) == "False")
+				if (LCompareEqual(((string[])this.var__main_inifile)[5] ?? "", "1") && this.__main_sysstatephone.GetState(this.var__main_csstatetalkingcall) == "False")
 			{
-				_z1 = "false";
+				_vis = "false";
 				this.var__main_pbprofilevibrate = "false";
-				var _z6 = false;
+				var _found = false;
 				// This loop body normally runs once. If the profile name reads as empty, the step
 				// sets it to "0", which matches no profile name, so the second pass falls into the
 				// normal-profile branch. A missing profile therefore behaves like the normal
 				// profile.
-				string _z7;for(_z7 = this.__main_reghkcu.GetString(this.var__main_csregkeyaktiveprofile, "Sound").ToUpper(cul);true;_z7 = "0")
+				string _profile;for(_profile = this.__main_reghkcu.GetString(this.var__main_csregkeyaktiveprofile, "Sound").ToUpper(cul);true;_profile = "0")
 				{
-					if (_z7 == "*NONE*")
+					if (_profile == "*NONE*")
 					{
 						// Silent profile: slot 7 (SMSPROFILESILENT) decides whether the pattern
 						// plays.
-						if (LCompareEqual((_z5 = ((string[])this.var__main_inifile)[7]) ?? "", "1"))
+						if (LCompareEqual(((string[])this.var__main_inifile)[7] ?? "", "1"))
 						{
-							_z1 = "true";}
-						_z6 = true;}
-					else if (_z7 == "*VIBRATE*")
+							_vis = "true";}
+						_found = true;}
+					else if (_profile == "*VIBRATE*")
 					{
 						// Vibrate profile: slot 8 (SMSPROFILEVIBRATE) decides whether the pattern
 						// plays. Only then is the ringer switched off here, and the thread sets it
 						// back to vibrate once the pattern has played, keyed on pbprofilevibrate.
-						if (LCompareEqual((_z4 = ((string[])this.var__main_inifile)[8]) ?? "", "1"))
+						if (LCompareEqual(((string[])this.var__main_inifile)[8] ?? "", "1"))
 						{
-							_z1 = "true";
+							_vis = "true";
 							this.__main_sndnotify.SetRingerOff();}
 						this.var__main_pbprofilevibrate = "true";
-						_z6 = true;}
-					else if (_z7 == "")
+						_found = true;}
+					else if (_profile == "")
 					{
 						continue;}
 					else
 					{
 						// Any other profile name counts as normal and is governed by slot 6
 						// (SMSPROFILENORMAL).
-						if (LCompareEqual((_z3 = ((string[])this.var__main_inifile)[6]) ?? "", "1"))
+						if (LCompareEqual(((string[])this.var__main_inifile)[6] ?? "", "1"))
 						{
-							_z1 = "true";}
-						_z6 = true;}
-					if (_z6 || !(_z7 == ""))
+							_vis = "true";}
+						_found = true;}
+					if (_found || !(_profile == ""))
 					break;}
-		if (LCompareEqual(_z1, "true"))
+		if (LCompareEqual(_vis, "true"))
 			{
 				// Saves the Options value as text, so it can be written back after bit 1 has been
 				// cleared for the duration of the start.
-				_z0 = this.__main_reghkcu.GetInt(this.var__main_csregkeysms, "Options").ToString(cul);
+				_options = this.__main_reghkcu.GetInt(this.var__main_csregkeysms, "Options").ToString(cul);
 				this.__main_reghkcu.SetDWordValue(this.var__main_csregkeysms, "Options", (int) this.__main_bit.ClearBit((int) Other.GetDoubleFromObject(this.__main_reghkcu.GetValue(this.var__main_csregkeysms, "Options")), 1));
 				if (LCompareEqual(this.var__main_pbprofilevibrate, "false"))
 				{
@@ -152,7 +147,7 @@ namespace Dbasic
 					this.__main_thread2.Start("Main.ThreadCode2");}
 				// Restores the Options value saved above. Its empty-text guard writes 0 if that
 				// read produced nothing.
-				this.__main_reghkcu.SetDWordValue(this.var__main_csregkeysms, "Options", (int) (_z0 == "" ? 0d : Double.Parse(_z0, cul)));}}
+				this.__main_reghkcu.SetDWordValue(this.var__main_csregkeysms, "Options", (int) (_options == "" ? 0d : Double.Parse(_options, cul)));}}
 			return "";}
 		catch (Exception ex)
 		{
@@ -161,15 +156,9 @@ namespace Dbasic
 		
 		private string __main_threadcode4()
 		{
-			string _z0 = "";
-			string _z1 = "";
-			string _z2 = "";
-			string _z3 = "";
-			string _z4 = "";
-			string _z5 = "";
-			string _z6 = "";
-			string _z7 = "";
-			int _z8 = 0;
+			string _i = "";
+			string _vis = "";
+			int _step = 0;
 		try{
 		// Re-entry after an exception: the catch block stores the locals in localVars, sets the
 		// error flag and calls this method again. With the flag at 1 the loop is skipped and only
@@ -177,22 +166,16 @@ namespace Dbasic
 		// the ringer.
 		if (this.err__main_threadcode4 > 0)
 			{
-				_z7 = this.localVars[7];
-				_z6 = this.localVars[6];
-				_z5 = this.localVars[5];
-				_z4 = this.localVars[4];
-				_z3 = this.localVars[3];
-				_z2 = this.localVars[2];
-				_z1 = this.localVars[1];
-				_z0 = this.localVars[0];}
+				_vis = this.localVars[1];
+				_i = this.localVars[0];}
 		if (this.err__main_threadcode4 == 1)
 				this.err__main_threadcode4 = 0;
 			else
 			{
-			_z8 = 1;
-			_z5 = "0";
+			_step = 1;
+			_i = "0";
 			this.var__main_pidurchlauf = "0";
-			_z6 = "false";
+			_vis = "false";
 			// Plays the e-mail pattern. Each entry is a sleep in milliseconds, alternating LED on
 			// and LED off. One pass over all entries counts as one repetition, and playback stops
 			// after slot 15 (EMAILREPEATPATTERN) repetitions. Example: pattern "500,500" with
@@ -200,19 +183,19 @@ namespace Dbasic
 			// 0 or empty still plays one full pass before the check stops it.
 			while (true)
 			{
-				if (LCompareEqual(_z6, "true"))
+				if (LCompareEqual(_vis, "true"))
 				{
 					this.__main_dzled1.DeActivateLed((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_inifile)[0]) ? "0" : ((string[])this.var__main_inifile)[0], cul));
-					_z6 = "false";}
+					_vis = "false";}
 				else
 				{
 					this.__main_dzled1.ActivateLed((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_inifile)[0]) ? "0" : ((string[])this.var__main_inifile)[0], cul));
-					_z6 = "true";}
-				this.__main_thread1.Sleep((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_emailpattern)[(int) Double.Parse(_z5 == "" ? "0" : _z5, cul)]) ? "0" : ((string[])this.var__main_emailpattern)[(int) Double.Parse(_z5 == "" ? "0" : _z5, cul)], cul));
-				_z5 = (Double.Parse(_z5 == "" ? "0" : _z5, cul) + 1).ToString(cul);
-				if (Double.Parse(_z5 == "" ? "0" : _z5, cul) >= Double.Parse(this.var__main_iemailanzarray == "" ? "0" : this.var__main_iemailanzarray, cul))
+					_vis = "true";}
+				this.__main_thread1.Sleep((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_emailpattern)[(int) Double.Parse(_i == "" ? "0" : _i, cul)]) ? "0" : ((string[])this.var__main_emailpattern)[(int) Double.Parse(_i == "" ? "0" : _i, cul)], cul));
+				_i = (Double.Parse(_i == "" ? "0" : _i, cul) + 1).ToString(cul);
+				if (Double.Parse(_i == "" ? "0" : _i, cul) >= Double.Parse(this.var__main_iemailanzarray == "" ? "0" : this.var__main_iemailanzarray, cul))
 				{
-					_z5 = "0";
+					_i = "0";
 					this.var__main_pidurchlauf = (Double.Parse(this.var__main_pidurchlauf == "" ? "0" : this.var__main_pidurchlauf, cul) + 1).ToString(cul);}
 				if (Double.Parse(this.var__main_pidurchlauf == "" ? "0" : this.var__main_pidurchlauf, cul) >= Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_inifile)[15]) ? "0" : ((string[])this.var__main_inifile)[15], cul))
 				break;}
@@ -228,15 +211,15 @@ namespace Dbasic
 			return "";}
 		catch (System.Exception ex)
 		{
-			// _z8 is set only once the loop setup has started. An exception before that point is
+			// _step is set only once the loop setup has started. An exception before that point is
 			// reported instead of retried, so there is no endless self-call.
-			if (_z8 > 0)
+			if (_step > 0)
 			{
 				lastError = ex;
-				this.err__main_threadcode4 = _z8;
+				this.err__main_threadcode4 = _step;
 				this.localVars = new string[]
 							{
-								_z0, _z1, _z2, _z3, _z4, _z5, _z6, _z7
+								_i, _vis
 							};
 				return this.__main_threadcode4();}
 			ShowError(ex, "__main_threadcode4");
@@ -271,55 +254,43 @@ namespace Dbasic
 		
 		private string __main_threadcode2()
 		{
-			string _z0 = "";
-			string _z1 = "";
-			string _z2 = "";
-			string _z3 = "";
-			string _z4 = "";
-			string _z5 = "";
-			string _z6 = "";
-			string _z7 = "";
-			int _z8 = 0;
+			string _i = "";
+			string _vis = "";
+			int _step = 0;
 		try{
 		// Same retry scheme as the e-mail thread: after an exception the method is re-entered with
 		// the flag at 1, skips the loop and runs the cleanup.
 		if (this.err__main_threadcode2 > 0)
 			{
-				_z7 = this.localVars[7];
-				_z6 = this.localVars[6];
-				_z5 = this.localVars[5];
-				_z4 = this.localVars[4];
-				_z3 = this.localVars[3];
-				_z2 = this.localVars[2];
-				_z1 = this.localVars[1];
-				_z0 = this.localVars[0];}
+				_vis = this.localVars[1];
+				_i = this.localVars[0];}
 		if (this.err__main_threadcode2 == 1)
 				this.err__main_threadcode2 = 0;
 			else
 			{
-			_z8 = 1;
-			_z4 = "0";
+			_step = 1;
+			_i = "0";
 			this.var__main_pidurchlauf = "0";
-			_z7 = "false";
+			_vis = "false";
 			// Plays the SMS pattern with the same on/off timing as the e-mail thread. The
 			// repetitions come from slot 9 (SMSREPEATPATTERN) and the entry count from
 			// ismsanzarray. Example: pattern "200,800,200,800" with repeat 3 gives 12 sleeps, 3000
 			// ms in all.
 			while (true)
 			{
-				if (LCompareEqual(_z7, "true"))
+				if (LCompareEqual(_vis, "true"))
 				{
 					this.__main_dzled1.DeActivateLed((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_inifile)[0]) ? "0" : ((string[])this.var__main_inifile)[0], cul));
-					_z7 = "false";}
+					_vis = "false";}
 				else
 				{
 					this.__main_dzled1.ActivateLed((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_inifile)[0]) ? "0" : ((string[])this.var__main_inifile)[0], cul));
-					_z7 = "true";}
-				this.__main_thread1.Sleep((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_smspattern)[(int) Double.Parse(_z4 == "" ? "0" : _z4, cul)]) ? "0" : ((string[])this.var__main_smspattern)[(int) Double.Parse(_z4 == "" ? "0" : _z4, cul)], cul));
-				_z4 = (Double.Parse(_z4 == "" ? "0" : _z4, cul) + 1).ToString(cul);
-				if (Double.Parse(_z4 == "" ? "0" : _z4, cul) >= Double.Parse(this.var__main_ismsanzarray == "" ? "0" : this.var__main_ismsanzarray, cul))
+					_vis = "true";}
+				this.__main_thread1.Sleep((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_smspattern)[(int) Double.Parse(_i == "" ? "0" : _i, cul)]) ? "0" : ((string[])this.var__main_smspattern)[(int) Double.Parse(_i == "" ? "0" : _i, cul)], cul));
+				_i = (Double.Parse(_i == "" ? "0" : _i, cul) + 1).ToString(cul);
+				if (Double.Parse(_i == "" ? "0" : _i, cul) >= Double.Parse(this.var__main_ismsanzarray == "" ? "0" : this.var__main_ismsanzarray, cul))
 				{
-					_z4 = "0";
+					_i = "0";
 					this.var__main_pidurchlauf = (Double.Parse(this.var__main_pidurchlauf == "" ? "0" : this.var__main_pidurchlauf, cul) + 1).ToString(cul);}
 				if (Double.Parse(this.var__main_pidurchlauf == "" ? "0" : this.var__main_pidurchlauf, cul) >= Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_inifile)[9]) ? "0" : ((string[])this.var__main_inifile)[9], cul))
 				break;}
@@ -333,13 +304,13 @@ namespace Dbasic
 			return "";}
 		catch (System.Exception ex)
 		{
-			if (_z8 > 0)
+			if (_step > 0)
 			{
 				lastError = ex;
-				this.err__main_threadcode2 = _z8;
+				this.err__main_threadcode2 = _step;
 				this.localVars = new string[]
 							{
-								_z0, _z1, _z2, _z3, _z4, _z5, _z6, _z7
+								_i, _vis
 							};
 				return this.__main_threadcode2();}
 			ShowError(ex, "__main_threadcode2");
@@ -348,7 +319,7 @@ namespace Dbasic
 		
 		private string __main_threadcode3()
 		{
-			int _z0 = 0;
+			int _step = 0;
 		try{
 		// The flag value 1 marks re-entry after an exception. In that case polling is not
 		// restarted and the method returns at once.
@@ -356,16 +327,16 @@ namespace Dbasic
 				this.err__main_threadcode3 = 0;
 			else
 			{
-				_z0 = 1;
+				_step = 1;
 				// Polls the volume-down and talk keys every 20 ms. Either key sets pbende, which
 				// is the stop signal the phone pattern loop checks; this loop also ends once
 				// pbende is set.
 				while (true)
 				{
-					if (this.__main_hwme.GetAsyncKeyStateMe((int) this.__main_hwme.VKTVOLUMEDOWN).ToString(cul) != "0")
+					if (this.__main_hwme.GetAsyncKeyStateMe(this.__main_hwme.VKTVOLUMEDOWN).ToString(cul) != "0")
 					{
 						this.var__main_pbende = "true";}
-					if (this.__main_hwme.GetAsyncKeyStateMe((int) this.__main_hwme.VKTTALK).ToString(cul) != "0")
+					if (this.__main_hwme.GetAsyncKeyStateMe(this.__main_hwme.VKTTALK).ToString(cul) != "0")
 					{
 						this.var__main_pbende = "true";}
 					this.__main_thread1.Sleep(20);
@@ -374,10 +345,10 @@ namespace Dbasic
 			return "";}
 		catch (System.Exception ex)
 		{
-			if (_z0 > 0)
+			if (_step > 0)
 			{
 				lastError = ex;
-				this.err__main_threadcode3 = _z0;
+				this.err__main_threadcode3 = _step;
 				this.localVars = new string[]
 							{
 							};
@@ -388,52 +359,42 @@ namespace Dbasic
 		
 		private string __main_threadcode1()
 		{
-			string _z0 = "";
-			string _z1 = "";
-			string _z2 = "";
-			string _z3 = "";
-			string _z4 = "";
-			string _z5 = "";
-			string _z6 = "";
-			int _z7 = 0;
+			string _i = "";
+			string _vis = "";
+			int _step = 0;
 		try{
 		if (this.err__main_threadcode1 > 0)
 			{
-				_z6 = this.localVars[6];
-				_z5 = this.localVars[5];
-				_z4 = this.localVars[4];
-				_z3 = this.localVars[3];
-				_z2 = this.localVars[2];
-				_z1 = this.localVars[1];
-				_z0 = this.localVars[0];}
+				_vis = this.localVars[1];
+				_i = this.localVars[0];}
 		if (this.err__main_threadcode1 == 1)
 				this.err__main_threadcode1 = 0;
 			else
 			{
-			_z7 = 1;
-			_z3 = "0";
+			_step = 1;
+			_i = "0";
 			this.var__main_pidurchlauf = "0";
-			_z6 = "false";
+			_vis = "false";
 			// Plays the phone pattern with no repeat limit. It runs until pbende becomes "true",
 			// which the key-polling thread sets. The pattern index wraps to 0 after the last
 			// entry, so a pattern with an odd number of entries would swap which entries are
 			// on-times and which are off-times on each pass.
 			while (true)
 			{
-				if (LCompareEqual(_z6, "true"))
+				if (LCompareEqual(_vis, "true"))
 				{
 					this.__main_dzled1.DeActivateLed((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_inifile)[0]) ? "0" : ((string[])this.var__main_inifile)[0], cul));
-					_z6 = "false";}
+					_vis = "false";}
 				else
 				{
 					this.__main_dzled1.ActivateLed((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_inifile)[0]) ? "0" : ((string[])this.var__main_inifile)[0], cul));
-					_z6 = "true";
+					_vis = "true";
 					this.var__main_pidurchlauf = (Double.Parse(this.var__main_pidurchlauf == "" ? "0" : this.var__main_pidurchlauf, cul) + 1).ToString(cul);}
-				this.__main_thread1.Sleep((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_phonepattern)[(int) Double.Parse(_z3 == "" ? "0" : _z3, cul)]) ? "0" : ((string[])this.var__main_phonepattern)[(int) Double.Parse(_z3 == "" ? "0" : _z3, cul)], cul));
-				_z3 = (Double.Parse(_z3 == "" ? "0" : _z3, cul) + 1).ToString(cul);
-				if (Double.Parse(_z3 == "" ? "0" : _z3, cul) >= Double.Parse(this.var__main_iphoneanzarray == "" ? "0" : this.var__main_iphoneanzarray, cul))
+				this.__main_thread1.Sleep((int) Double.Parse(String.IsNullOrEmpty(((string[])this.var__main_phonepattern)[(int) Double.Parse(_i == "" ? "0" : _i, cul)]) ? "0" : ((string[])this.var__main_phonepattern)[(int) Double.Parse(_i == "" ? "0" : _i, cul)], cul));
+				_i = (Double.Parse(_i == "" ? "0" : _i, cul) + 1).ToString(cul);
+				if (Double.Parse(_i == "" ? "0" : _i, cul) >= Double.Parse(this.var__main_iphoneanzarray == "" ? "0" : this.var__main_iphoneanzarray, cul))
 				{
-					_z3 = "0";}
+					_i = "0";}
 				if (LCompareEqual(this.var__main_pbende, "true"))
 				break;}
 			
@@ -445,13 +406,13 @@ namespace Dbasic
 			return "";}
 		catch (System.Exception ex)
 		{
-			if (_z7 > 0)
+			if (_step > 0)
 			{
 				lastError = ex;
-				this.err__main_threadcode1 = _z7;
+				this.err__main_threadcode1 = _step;
 				this.localVars = new string[]
 							{
-								_z0, _z1, _z2, _z3, _z4, _z5, _z6
+								_i, _vis
 							};
 				return this.__main_threadcode1();}
 			ShowError(ex, "__main_threadcode1");
@@ -495,25 +456,24 @@ namespace Dbasic
 		
 		private string __main_txtphonepattern_lostfocus()
 		{
-			string _z0 = "";
-			string _z1 = "";
-			string _z2 = "";
-			string _z3 = "";
-			double _z4;
-			double _z5;
+			string _error = "";
+			string _i = "";
+			string _text = "";
+			double _last;
+			double _counter;
 		try{
-			_z3 = this.__main_txtphonepattern.Text;
-			_z0 = "false";
+			_text = this.__main_txtphonepattern.Text;
+			_error = "false";
 			// A pattern must be non-empty and numeric, with at least two values and an even count,
 			// because the values pair up as on-time and off-time. Any failure resets the text to
 			// "500,500" and returns focus to the box.
-			if (!LCompareEqual(_z3, ""))
+			if (!LCompareEqual(_text, ""))
 			{
-				this.var__main_sphonepattern = _z3.Split(",".ToCharArray());
+				this.var__main_sphonepattern = _text.Split(",".ToCharArray());
 				if (((System.Array)this.var__main_sphonepattern).GetLength(0) < 2)
 				{
 					MessageBox.Show("Too few values for pattern! Set Default", this.var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-					_z0 = "true";
+					_error = "true";
 					this.__main_txtphonepattern.Text = "500,500";
 					this.__main_txtphonepattern.Focus();}
 				// This check also runs after the too-few case. A single value fails both checks,
@@ -521,32 +481,33 @@ namespace Dbasic
 				if ((((System.Array)this.var__main_sphonepattern).GetLength(0) % 2).ToString(cul) != "0")
 				{
 					MessageBox.Show("Odd number of values for pattern!", this.var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-					_z0 = "true";
+					_error = "true";
 					this.__main_txtphonepattern.Text = "500,500";
 					this.__main_txtphonepattern.Focus();}
-				_z2 = "0";
-				_z4 = ((System.Array)this.var__main_sphonepattern).GetLength(0) - 1;
-				_z5 = Double.Parse(_z2, cul);
-				while (_z5 <= _z4)
+				_i = "0";
+				_last = ((System.Array)this.var__main_sphonepattern).GetLength(0) - 1;
+				_counter = Double.Parse(_i, cul);
+				while (_counter <= _last)
 				{
-					if (Other.IsNumber(((string[])this.var__main_sphonepattern)[(int) Double.Parse(_z2 == "" ? "0" : _z2, cul)] ?? "") == "false")
+					if (Other.IsNumber(((string[])this.var__main_sphonepattern)[(int) Double.Parse(_i == "" ? "0" : _i, cul)] ?? "") == "false")
 					{
 						MessageBox.Show("Incorrect characters in pattern! Set Default", this.var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-						_z0 = "true";
+						_error = "true";
 						this.__main_txtphonepattern.Text = "500,500";
 						this.__main_txtphonepattern.Focus();}
-					{double _d = _z5 = _z5 + 1;_z2 = _d.ToString(cul);}
+					_counter = _counter + 1;
+					_i = _counter.ToString(cul);
 				}}
 			else
 			{
 				MessageBox.Show("No pattern found! Set Default.", this.var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-				_z0 = "true";
+				_error = "true";
 				this.__main_txtphonepattern.Text = "500,500";
 				this.__main_txtphonepattern.Focus();}
 			// The in-use phone pattern and its entry count change only when every check passed.
 			// After a reset to the default text, the new value takes effect on the next lost
 			// focus.
-			if (LCompareEqual(_z0, "false"))
+			if (LCompareEqual(_error, "false"))
 			{
 				this.var__main_phonepattern = this.var__main_sphonepattern;
 				this.var__main_iphoneanzarray = ((System.Array)this.var__main_sphonepattern).GetLength(0).ToString(cul);}
@@ -558,102 +519,82 @@ namespace Dbasic
 		
 		private string __main_iniwrite()
 		{
-			string _z0 = "";
-			string _z1 = "";
-			string _z2 = "";
-			string _z3 = "";
-			string _z4 = "";
-			string _z5 = "";
-			string _z6 = "";
-			string _z7 = "";
-			string _z8 = "";
-			string _z9 = "";
-			string _z10 = "";
-			string _z11 = "";
-			string _z12 = "";
-			string _z13 = "";
-			string _z14 = "";
-			string _z15 = "";
-			string _z16 = "";
-			string _z17 = "";
-			string _z18 = "";
-			string _z19 = "";
-			string _z20 = "";
-			string _z21 = "";
-			double _z22;
-			double _z23;
-			double _z24;
-			double _z25;
-			double _z26;
-			double _z27;
+			string _text = "";
+			string _file = "";
+			string _i = "";
+			double _last;
+			double _counter;
 		try{
-			_z6 = this.b4pdir + "\\" + this.var__main_csappname + ".INI";
-			_z4 = "VIBRATORNR=" + ((string[])this.var__main_inifile)[0] + "\r\n";
-			_z4 = _z4 + "PHONEAKTIV=" + ((string[])this.var__main_inifile)[4] + "\r\n";
-			_z4 = _z4 + "PHONEPROFILENORMAL=" + ((string[])this.var__main_inifile)[1] + "\r\n";
-			_z4 = _z4 + "PHONEPROFILESILENT=" + ((string[])this.var__main_inifile)[2] + "\r\n";
-			_z4 = _z4 + "PHONEPROFILEVIBRATE=" + ((string[])this.var__main_inifile)[3] + "\r\n";
-			_z4 = _z4 + "PHONEPATTERN=";
-			_z13 = "0";
+			_file = this.b4pdir + "\\" + this.var__main_csappname + ".INI";
+			_text = "VIBRATORNR=" + ((string[])this.var__main_inifile)[0] + "\r\n";
+			_text = _text + "PHONEAKTIV=" + ((string[])this.var__main_inifile)[4] + "\r\n";
+			_text = _text + "PHONEPROFILENORMAL=" + ((string[])this.var__main_inifile)[1] + "\r\n";
+			_text = _text + "PHONEPROFILESILENT=" + ((string[])this.var__main_inifile)[2] + "\r\n";
+			_text = _text + "PHONEPROFILEVIBRATE=" + ((string[])this.var__main_inifile)[3] + "\r\n";
+			_text = _text + "PHONEPATTERN=";
+			_i = "0";
 			// Each pattern is written back as comma-separated values with no trailing comma.
 			// Example: entries 500 and 500 with a count of 2 give "PHONEPATTERN=500,500". The
 			// count string decides how many entries are written, so it must match the array.
-			_z22 = (this.var__main_iphoneanzarray == "" ? 0d : Double.Parse(this.var__main_iphoneanzarray, cul)) - 1;
-			_z23 = Double.Parse(_z13, cul);
-			while (_z23 <= _z22)
+			_last = (this.var__main_iphoneanzarray == "" ? 0d : Double.Parse(this.var__main_iphoneanzarray, cul)) - 1;
+			_counter = Double.Parse(_i, cul);
+			while (_counter <= _last)
 			{
-				_z4 = _z4 + ((string[])this.var__main_phonepattern)[(int) Double.Parse(_z13 == "" ? "0" : _z13, cul)];
-				if (Double.Parse(_z13 == "" ? "0" : _z13, cul) < Double.Parse(this.var__main_iphoneanzarray == "" ? "0" : this.var__main_iphoneanzarray, cul) - 1)
+				_text = _text + ((string[])this.var__main_phonepattern)[(int) Double.Parse(_i == "" ? "0" : _i, cul)];
+				if (Double.Parse(_i == "" ? "0" : _i, cul) < Double.Parse(this.var__main_iphoneanzarray == "" ? "0" : this.var__main_iphoneanzarray, cul) - 1)
 				{
-					_z4 = _z4 + ",";}
-				{double _d = _z23 = _z23 + 1;_z13 = _d.ToString(cul);}
+					_text = _text + ",";}
+				_counter = _counter + 1;
+				_i = _counter.ToString(cul);
 			}
-			_z4 = _z4 + "\r\n";
-			_z4 = _z4 + "SMSAKTIV=" + ((string[])this.var__main_inifile)[5] + "\r\n";
-			_z4 = _z4 + "SMSPROFILENORMAL=" + ((string[])this.var__main_inifile)[6] + "\r\n";
-			_z4 = _z4 + "SMSPROFILESILENT=" + ((string[])this.var__main_inifile)[7] + "\r\n";
-			_z4 = _z4 + "SMSPROFILEVIBRATE=" + ((string[])this.var__main_inifile)[8] + "\r\n";
-			_z4 = _z4 + "SMSREPEATPATTERN=" + ((string[])this.var__main_inifile)[9] + "\r\n";
-			_z4 = _z4 + "SMSPROFILETIME=" + ((string[])this.var__main_inifile)[10] + "\r\n";
-			_z4 = _z4 + "SMSPATTERN=";
-			_z13 = "0";
-			_z24 = (this.var__main_ismsanzarray == "" ? 0d : Double.Parse(this.var__main_ismsanzarray, cul)) - 1;
-			_z25 = Double.Parse(_z13, cul);
-			while (_z25 <= _z24)
+			_text = _text + "\r\n";
+			_text = _text + "SMSAKTIV=" + ((string[])this.var__main_inifile)[5] + "\r\n";
+			_text = _text + "SMSPROFILENORMAL=" + ((string[])this.var__main_inifile)[6] + "\r\n";
+			_text = _text + "SMSPROFILESILENT=" + ((string[])this.var__main_inifile)[7] + "\r\n";
+			_text = _text + "SMSPROFILEVIBRATE=" + ((string[])this.var__main_inifile)[8] + "\r\n";
+			_text = _text + "SMSREPEATPATTERN=" + ((string[])this.var__main_inifile)[9] + "\r\n";
+			_text = _text + "SMSPROFILETIME=" + ((string[])this.var__main_inifile)[10] + "\r\n";
+			_text = _text + "SMSPATTERN=";
+			_i = "0";
+			_last = (this.var__main_ismsanzarray == "" ? 0d : Double.Parse(this.var__main_ismsanzarray, cul)) - 1;
+			_counter = Double.Parse(_i, cul);
+			while (_counter <= _last)
 			{
-				_z4 = _z4 + ((string[])this.var__main_smspattern)[(int) Double.Parse(_z13 == "" ? "0" : _z13, cul)];
-				if (Double.Parse(_z13 == "" ? "0" : _z13, cul) < Double.Parse(this.var__main_ismsanzarray == "" ? "0" : this.var__main_ismsanzarray, cul) - 1)
+				_text = _text + ((string[])this.var__main_smspattern)[(int) Double.Parse(_i == "" ? "0" : _i, cul)];
+				if (Double.Parse(_i == "" ? "0" : _i, cul) < Double.Parse(this.var__main_ismsanzarray == "" ? "0" : this.var__main_ismsanzarray, cul) - 1)
 				{
-					_z4 = _z4 + ",";}
-				{double _d = _z25 = _z25 + 1;_z13 = _d.ToString(cul);}
+					_text = _text + ",";}
+				_counter = _counter + 1;
+				_i = _counter.ToString(cul);
 			}
-			_z4 = _z4 + "\r\n";
-			_z4 = _z4 + "EMAILAKTIV=" + ((string[])this.var__main_inifile)[11] + "\r\n";
-			_z4 = _z4 + "EMAILPROFILENORMAL=" + ((string[])this.var__main_inifile)[12] + "\r\n";
-			_z4 = _z4 + "EMAILPROFILESILENT=" + ((string[])this.var__main_inifile)[13] + "\r\n";
-			_z4 = _z4 + "EMAILPROFILEVIBRATE=" + ((string[])this.var__main_inifile)[14] + "\r\n";
-			_z4 = _z4 + "EMAILREPEATPATTERN=" + ((string[])this.var__main_inifile)[15] + "\r\n";
-			_z4 = _z4 + "EMAILPROFILETIME=" + ((string[])this.var__main_inifile)[16] + "\r\n";
-			_z4 = _z4 + "EMAILPATTERN=";
-			_z13 = "0";
-			_z26 = (this.var__main_iemailanzarray == "" ? 0d : Double.Parse(this.var__main_iemailanzarray, cul)) - 1;
-			_z27 = Double.Parse(_z13, cul);
-			while (_z27 <= _z26)
+			_text = _text + "\r\n";
+			_text = _text + "EMAILAKTIV=" + ((string[])this.var__main_inifile)[11] + "\r\n";
+			_text = _text + "EMAILPROFILENORMAL=" + ((string[])this.var__main_inifile)[12] + "\r\n";
+			_text = _text + "EMAILPROFILESILENT=" + ((string[])this.var__main_inifile)[13] + "\r\n";
+			_text = _text + "EMAILPROFILEVIBRATE=" + ((string[])this.var__main_inifile)[14] + "\r\n";
+			_text = _text + "EMAILREPEATPATTERN=" + ((string[])this.var__main_inifile)[15] + "\r\n";
+			_text = _text + "EMAILPROFILETIME=" + ((string[])this.var__main_inifile)[16] + "\r\n";
+			_text = _text + "EMAILPATTERN=";
+			_i = "0";
+			_last = (this.var__main_iemailanzarray == "" ? 0d : Double.Parse(this.var__main_iemailanzarray, cul)) - 1;
+			_counter = Double.Parse(_i, cul);
+			while (_counter <= _last)
 			{
-				_z4 = _z4 + ((string[])this.var__main_emailpattern)[(int) Double.Parse(_z13 == "" ? "0" : _z13, cul)];
-				if (Double.Parse(_z13 == "" ? "0" : _z13, cul) < Double.Parse(this.var__main_iemailanzarray == "" ? "0" : this.var__main_iemailanzarray, cul) - 1)
+				_text = _text + ((string[])this.var__main_emailpattern)[(int) Double.Parse(_i == "" ? "0" : _i, cul)];
+				if (Double.Parse(_i == "" ? "0" : _i, cul) < Double.Parse(this.var__main_iemailanzarray == "" ? "0" : this.var__main_iemailanzarray, cul) - 1)
 				{
-					_z4 = _z4 + ",";}
-				{double _d = _z27 = _z27 + 1;_z13 = _d.ToString(cul);}
+					_text = _text + ",";}
+				_counter = _counter + 1;
+				_i = _counter.ToString(cul);
 			}
-			_z4 = _z4 + "\r\n";
+			_text = _text + "\r\n";
 			// All spaces are stripped from the whole text, values included, before it is written.
-			_z4 = _z4.Replace(" ", "");
+			_text = _text.Replace(" ", "");
 			// The file is overwritten (append is false) and written in ASCII. The stream is
 			// registered under a fixed key in htStreams, so it must be removed again before the
 			// next save.
-			htStreams.Add("_main_con1", new CStreamWriter(System.IO.Path.Combine(this.b4pdir, _z6), false, System.Text.Encoding.ASCII));
-			((StreamWriter) htStreams["_main_con1"]).WriteLine(_z4);
+			htStreams.Add("_main_con1", new CStreamWriter(System.IO.Path.Combine(this.b4pdir, _file), false, System.Text.Encoding.ASCII));
+			((StreamWriter) htStreams["_main_con1"]).WriteLine(_text);
 			if (htStreams.Contains("_main_con1"))
 			{
 				((IStream) htStreams["_main_con1"]).Close();
