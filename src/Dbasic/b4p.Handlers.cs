@@ -5,11 +5,10 @@ using Dbasic.EnhancedControls;
 namespace Dbasic {
 public partial class b4p {
 private string __main_emailfreigabe() {
-string _emailfreigabe = "";
 try {
 // Slot 11 is the e-mail master switch. Only the exact value "1" enables the e-mail controls, and
 // null is treated as off.
-if (LCompareEqual((_emailfreigabe=((string[]) var__main_inifile)[11]) ?? "", "1")) {
+if (LCompareEqual(((string[]) var__main_inifile)[11] ?? "", "1")) {
 __main_txtemailpattern.Enabled = bool.Parse(("true".ToLower(cul)));
 __main_btnemailtest.Enabled = bool.Parse(("true".ToLower(cul)));
 __main_chkemailprofile1.Enabled = bool.Parse(("true".ToLower(cul)));
@@ -80,7 +79,7 @@ return _chkemailprofile3_click;
 private string __main_chkemailaktiv_click() {
 string _chkemailaktiv_click;
 try {
-if ((__main_chkemailaktiv.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")) {
+if ((__main_chkemailaktiv.Checked.ToString(cul).ToLower(cul) == "true")) {
 ((string[]) var__main_inifile)[11] = "1";
 }
 else
@@ -109,21 +108,21 @@ _numsmssilenttimeout_valuechanged = "";
 return _numsmssilenttimeout_valuechanged;
 }
 private string __main_txtemailpattern_lostfocus() {
-string _txtemailpattern_lostfocus = "";
-string _a = "";
+string _error = "";
 string _i = "";
-string _var = "";
-double _temp1=0, _temp2=0;string returnValue;
+string _text = "";
+double _last=0, _counter=0;
+string returnValue;
 try {
-_var = __main_txtemailpattern.Text;
-_txtemailpattern_lostfocus = "false";
-if (!LCompareEqual(_var, "")) {
-var__main_semailpattern = _var.Split(",".ToCharArray());
+_text = __main_txtemailpattern.Text;
+_error = "false";
+if (!LCompareEqual(_text, "")) {
+var__main_semailpattern = _text.Split(",".ToCharArray());
 // The checks below do not stop one another. Several messages can show for one input, and the
 // default text is set again each time.
 if (((Array) var__main_semailpattern).GetLength(0) < 2) {
 MessageBox.Show("Too few values for pattern! Set Default", var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-_txtemailpattern_lostfocus = "true";
+_error = "true";
 __main_txtemailpattern.Text = "500,500";
 __main_txtemailpattern.Focus();
 }
@@ -131,33 +130,33 @@ __main_txtemailpattern.Focus();
 // though it passed the count check above.
 if ((((Array) var__main_semailpattern).GetLength(0) % 2).ToString(cul) != "0") {
 MessageBox.Show("Odd number of values for pattern!", var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-_txtemailpattern_lostfocus = "true";
+_error = "true";
 __main_txtemailpattern.Text = "500,500";
 __main_txtemailpattern.Focus();
 }
 _i = "0";
-_temp1 = ((Array) var__main_semailpattern).GetLength(0) - 1;
-// _i follows _temp2 as a string, so each pass checks element _temp2 in turn.
-for(_temp2 = double.Parse(_i, cul); _temp2 <= _temp1; _temp2= _temp2 + 1) {
-if (Other.IsNumber((_a=((string[]) var__main_semailpattern)[(int) (_i == "" ? 0 : double.Parse(_i, cul))]) ?? "") == "false") {
+_last = ((Array) var__main_semailpattern).GetLength(0) - 1;
+// _i follows _counter as a string, so each pass checks element _counter in turn.
+for(_counter = double.Parse(_i, cul); _counter <= _last; _counter= _counter + 1) {
+if (Other.IsNumber(((string[]) var__main_semailpattern)[(int) (_i == "" ? 0 : double.Parse(_i, cul))] ?? "") == "false") {
 MessageBox.Show("Incorrect characters in pattern! Set Default", var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-_txtemailpattern_lostfocus = "true";
+_error = "true";
 __main_txtemailpattern.Text = "500,500";
 __main_txtemailpattern.Focus();
 }
-_i = (_temp2 + 1).ToString(cul);
+_i = (_counter + 1).ToString(cul);
 }
 }
 else
 {
 MessageBox.Show("No pattern found! Set Default.", var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-_txtemailpattern_lostfocus = "true";
+_error = "true";
 __main_txtemailpattern.Text = "500,500";
 __main_txtemailpattern.Focus();
 }
 // The working pattern and its count are only replaced when every check passed. After a rejection
 // the previous pattern stays active, even though the text box now shows "500,500".
-if (LCompareEqual(_txtemailpattern_lostfocus, "false")) {
+if (LCompareEqual(_error, "false")) {
 var__main_emailpattern = var__main_semailpattern;
 var__main_iemailanzarray = ((Array) var__main_semailpattern).GetLength(0).ToString(cul);
 }
@@ -171,7 +170,7 @@ return returnValue;
 private string __main_chkphoneaktiv_click() {
 string _chkphoneaktiv_click;
 try {
-if ((__main_chkphoneaktiv.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")) {
+if ((__main_chkphoneaktiv.Checked.ToString(cul).ToLower(cul) == "true")) {
 ((string[]) var__main_inifile)[4] = "1";
 }
 else
@@ -223,51 +222,51 @@ _chkphoneprofile1_click = "";
 return _chkphoneprofile1_click;
 }
 private string __main_txtsmspattern_lostfocus() {
-string _txtsmspattern_lostfocus = "";
-string _a = "";
+string _error = "";
 string _i = "";
-string _var = "";
-double _temp1=0, _temp2=0;string returnValue;
+string _text = "";
+double _last=0, _counter=0;
+string returnValue;
 try {
-_var = __main_txtsmspattern.Text;
-_txtsmspattern_lostfocus = "false";
-if (!LCompareEqual(_var, "")) {
-var__main_ssmspattern = _var.Split(",".ToCharArray());
+_text = __main_txtsmspattern.Text;
+_error = "false";
+if (!LCompareEqual(_text, "")) {
+var__main_ssmspattern = _text.Split(",".ToCharArray());
 // Same rules as the e-mail pattern: at least two numeric values, in even number. Otherwise the
 // text reverts to "500,500".
 if (((Array) var__main_ssmspattern).GetLength(0) < 2) {
 MessageBox.Show("Too few values for pattern! Set Default", var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-_txtsmspattern_lostfocus = "true";
+_error = "true";
 __main_txtsmspattern.Text = "500,500";
 __main_txtsmspattern.Focus();
 }
 if ((((Array) var__main_ssmspattern).GetLength(0) % 2).ToString(cul) != "0") {
 MessageBox.Show("Odd number of values for pattern!", var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-_txtsmspattern_lostfocus = "true";
+_error = "true";
 __main_txtsmspattern.Text = "500,500";
 __main_txtsmspattern.Focus();
 }
 _i = "0";
-_temp1 = ((Array) var__main_ssmspattern).GetLength(0) - 1;
-for(_temp2 = double.Parse(_i, cul); _temp2 <= _temp1; _temp2= _temp2 + 1) {
-if (Other.IsNumber((_a=((string[]) var__main_ssmspattern)[(int) (_i == "" ? 0 : double.Parse(_i, cul))]) ?? "") == "false") {
+_last = ((Array) var__main_ssmspattern).GetLength(0) - 1;
+for(_counter = double.Parse(_i, cul); _counter <= _last; _counter= _counter + 1) {
+if (Other.IsNumber(((string[]) var__main_ssmspattern)[(int) (_i == "" ? 0 : double.Parse(_i, cul))] ?? "") == "false") {
 MessageBox.Show("Incorrect characters in pattern! Set Default", var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-_txtsmspattern_lostfocus = "true";
+_error = "true";
 __main_txtsmspattern.Text = "500,500";
 __main_txtsmspattern.Focus();
 }
-_i = (_temp2 + 1).ToString(cul);
+_i = (_counter + 1).ToString(cul);
 }
 }
 else
 {
 MessageBox.Show("No pattern found! Set Default.", var__main_csappname, MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
-_txtsmspattern_lostfocus = "true";
+_error = "true";
 __main_txtsmspattern.Text = "500,500";
 __main_txtsmspattern.Focus();
 }
 // A rejected pattern leaves var__main_smspattern and var__main_ismsanzarray unchanged.
-if (LCompareEqual(_txtsmspattern_lostfocus, "false")) {
+if (LCompareEqual(_error, "false")) {
 var__main_smspattern = var__main_ssmspattern;
 var__main_ismsanzarray = ((Array) var__main_ssmspattern).GetLength(0).ToString(cul);
 }
@@ -279,34 +278,29 @@ returnValue = "";
 return returnValue;
 }
 private string __main_sysstatephone_statechanged() {
-string _sysstatephone_statechanged = "";
-string _a = "";
-string _i = "";
-string _var = "";
+string _led = "";
 string _vis = "";
-string _var1 = "";
-string _var2 = "";
 string returnValue;
 try {
 // Slot 4 is the phone master switch. When it is not "1", nothing happens, not even stopping
 // threads that are already running.
-if (LCompareEqual((_var2=((string[]) var__main_inifile)[4]) ?? "", "1")) {
+if (LCompareEqual(((string[]) var__main_inifile)[4] ?? "", "1")) {
 _vis = "false";
 // The active profile's Sound value picks the setting: "*NONE*" uses slot 2, "*VIBRATE*" uses slot
 // 3, and any other value uses slot 1, the normal profile.
 switch (__main_reghkcu.GetString(var__main_csregkeyaktiveprofile, "Sound").ToUpper(cul)) {
 case "*NONE*":
-if (LCompareEqual((_var1=((string[]) var__main_inifile)[2]) ?? "", "1")) {
+if (LCompareEqual(((string[]) var__main_inifile)[2] ?? "", "1")) {
 _vis = "true";
 }
 break;
 case "*VIBRATE*":
-if (LCompareEqual((_i=((string[]) var__main_inifile)[3]) ?? "", "1")) {
+if (LCompareEqual(((string[]) var__main_inifile)[3] ?? "", "1")) {
 _vis = "true";
 }
 break;
 default:
-if (LCompareEqual((_a=((string[]) var__main_inifile)[1]) ?? "", "1")) {
+if (LCompareEqual(((string[]) var__main_inifile)[1] ?? "", "1")) {
 _vis = "true";
 }
 break;
@@ -323,10 +317,10 @@ __main_thread3.Start("Main.ThreadCode3");
 // see the request, and the LED is switched off directly because an aborted thread may leave it
 // lit.
 if (__main_sysstatephone.CurrentState == "0") {
-if (__main_thread1.Running.ToString(cul).ToLower(cul).ToLower(cul) == "true") {
+if (__main_thread1.Running.ToString(cul).ToLower(cul) == "true") {
 var__main_pbende = "true";
 __main_thread1.Abort();
-__main_dzled1.DeActivateLed((int) ((_a=((string[]) var__main_inifile)[0]) == null ? 0 : double.Parse(_a == "" ? "0" : _a, cul)));
+__main_dzled1.DeActivateLed((int) ((_led=((string[]) var__main_inifile)[0]) == null ? 0 : double.Parse(_led == "" ? "0" : _led, cul)));
 __main_thread2.Abort();
 }
 }
@@ -341,7 +335,7 @@ return returnValue;
 private string __main_chksmsaktiv_click() {
 string _chksmsaktiv_click;
 try {
-if ((__main_chksmsaktiv.Checked.ToString(cul).ToLower(cul).ToLower(cul) == "true")) {
+if ((__main_chksmsaktiv.Checked.ToString(cul).ToLower(cul) == "true")) {
 ((string[]) var__main_inifile)[5] = "1";
 }
 else
@@ -373,43 +367,41 @@ return "";
 }
 }
 private string __main_phonevibrieren() {
-string _phonevibrieren = "";
-string _a = "";
 string _i = "";
-string _var = "";
-string _erg = "";
+string _led = "";
+string _value = "";
 string _vis = "";
 string returnValue;
 try {
-_a = "0";
+_i = "0";
 _vis = "false";
 // Runs as a blocking loop that only another thread or event handler can end by setting the flag.
 // Application.DoEvents keeps the form responsive between steps.
 while (LCompareEqual(var__main_pbphonevibrateend, "false")) {
 if (LCompareEqual(_vis, "true")) {
-__main_dzled1.DeActivateLed((int) ((_erg=((string[]) var__main_inifile)[0]) == null ? 0 : double.Parse(_erg == "" ? "0" : _erg, cul)));
+__main_dzled1.DeActivateLed((int) ((_led=((string[]) var__main_inifile)[0]) == null ? 0 : double.Parse(_led == "" ? "0" : _led, cul)));
 _vis = "false";
 }
 else
 {
-__main_dzled1.ActivateLed((int) ((_i=((string[]) var__main_inifile)[0]) == null ? 0 : double.Parse(_i == "" ? "0" : _i, cul)));
+__main_dzled1.ActivateLed((int) ((_led=((string[]) var__main_inifile)[0]) == null ? 0 : double.Parse(_led == "" ? "0" : _led, cul)));
 _vis = "true";
 }
 // Each pattern entry is a sleep length in milliseconds; even indices run while the LED is on and
 // odd indices while it is off, because _vis toggles before each sleep. A pattern of "500,500"
 // blinks once per second.
-System.Threading.Thread.Sleep((int) ((_var=((string[]) var__main_phonepattern)[(int) (_a == "" ? 0 : double.Parse(_a, cul))]) == null ? 0 : double.Parse(_var == "" ? "0" : _var, cul)));
+System.Threading.Thread.Sleep((int) ((_value=((string[]) var__main_phonepattern)[(int) (_i == "" ? 0 : double.Parse(_i, cul))]) == null ? 0 : double.Parse(_value == "" ? "0" : _value, cul)));
 Application.DoEvents();
-_a = ((_a == "" ? 0 : double.Parse(_a, cul)) + 1).ToString(cul);
+_i = ((_i == "" ? 0 : double.Parse(_i, cul)) + 1).ToString(cul);
 // The index wraps at the stored element count, so the pattern repeats until
 // var__main_pbphonevibrateend becomes something other than "false". If var__main_iphoneanzarray is
 // larger than var__main_phonepattern, the next read throws and the catch ends the loop.
-if ((_a == "" ? 0 : double.Parse(_a, cul)) >= (var__main_iphoneanzarray == "" ? 0 : double.Parse(var__main_iphoneanzarray, cul))) {
-_a = "0";
+if ((_i == "" ? 0 : double.Parse(_i, cul)) >= (var__main_iphoneanzarray == "" ? 0 : double.Parse(var__main_iphoneanzarray, cul))) {
+_i = "0";
 }
 }
 // The loop can end with the LED lit, so it is switched off here either way.
-__main_dzled1.DeActivateLed((int) ((_erg=((string[]) var__main_inifile)[0]) == null ? 0 : double.Parse(_erg == "" ? "0" : _erg, cul)));
+__main_dzled1.DeActivateLed((int) ((_led=((string[]) var__main_inifile)[0]) == null ? 0 : double.Parse(_led == "" ? "0" : _led, cul)));
 returnValue = "";
 } catch (Exception ex) {
 ShowError(ex, "__main_phonevibrieren");
@@ -444,36 +436,34 @@ return "";
 }
 }
 private string __main_regueberwachungphone() {
-string _regueberwachungphone = "";
-string _a = "";
-string _b = "";
+string _script = "";
 string _i = "";
 string returnValue;
 try {
 // The ringtone registry value is only changed on a device where cPPC is "true".
 if (cPPC.ToLower(cul) == "true") {
-if (LCompareEqual((_a=((string[]) var__main_inifile)[4]) ?? "", "1")) {
-_b = __main_reghkcu.GetString("\\ControlPanel\\Sounds\\RingTone0", "Script");
+if (LCompareEqual(((string[]) var__main_inifile)[4] ?? "", "1")) {
+_script = __main_reghkcu.GetString("\\ControlPanel\\Sounds\\RingTone0", "Script");
 // If the script holds a "v", that character and up to two digits right after it are removed. Given
 // "v12x", "12" goes first, from the back, so the index stays valid, and then the "v", which leaves
 // "x". A "v" too close to the end throws, and the catch ends the method before the value is
 // written.
-_i = _b.IndexOf("v", 0).ToString(cul);
+_i = _script.IndexOf("v", 0).ToString(cul);
 if (!LCompareEqual(_i, (-1).ToString(cul))) {
-if (Other.IsNumber(_b[(int) ((_i == "" ? 0 : double.Parse(_i, cul)) + 1)].ToString(cul)) == "true") {
-if (Other.IsNumber(_b[(int) ((_i == "" ? 0 : double.Parse(_i, cul)) + 2)].ToString(cul)) == "true") {
-_b = _b.Remove((int) ((_i == "" ? 0 : double.Parse(_i, cul)) + 2), 1);
+if (Other.IsNumber(_script[(int) ((_i == "" ? 0 : double.Parse(_i, cul)) + 1)].ToString(cul)) == "true") {
+if (Other.IsNumber(_script[(int) ((_i == "" ? 0 : double.Parse(_i, cul)) + 2)].ToString(cul)) == "true") {
+_script = _script.Remove((int) ((_i == "" ? 0 : double.Parse(_i, cul)) + 2), 1);
 }
-_b = _b.Remove((int) ((_i == "" ? 0 : double.Parse(_i, cul)) + 1), 1);
+_script = _script.Remove((int) ((_i == "" ? 0 : double.Parse(_i, cul)) + 1), 1);
 }
-_b = _b.Remove((int) (_i == "" ? 0 : double.Parse(_i, cul)), 1);
+_script = _script.Remove((int) (_i == "" ? 0 : double.Parse(_i, cul)), 1);
 }
 // An "a" is put in front only when none is present anywhere, so repeated calls do not keep adding
 // it.
-if (_b.IndexOf("a", 0).ToString(cul) == (-1).ToString(cul)) {
-_b = ("a" + _b);
+if (_script.IndexOf("a", 0).ToString(cul) == (-1).ToString(cul)) {
+_script = ("a" + _script);
 }
-__main_reghkcu.SetStringValue("\\ControlPanel\\Sounds\\RingTone0", "Script", _b);
+__main_reghkcu.SetStringValue("\\ControlPanel\\Sounds\\RingTone0", "Script", _script);
 }
 }
 returnValue = "";
@@ -498,9 +488,8 @@ return "";
 }
 }
 private string __main_smsfreigabe() {
-string _smsfreigabe = "";
 try {
-if (LCompareEqual((_smsfreigabe=((string[]) var__main_inifile)[5]) ?? "", "1")) {
+if (LCompareEqual(((string[]) var__main_inifile)[5] ?? "", "1")) {
 __main_txtsmspattern.Enabled = bool.Parse(("true".ToLower(cul)));
 __main_btnsmstest.Enabled = bool.Parse(("true".ToLower(cul)));
 __main_chksmsprofile1.Enabled = bool.Parse(("true".ToLower(cul)));
