@@ -1,6 +1,5 @@
 namespace Dbasic
 {
-    using Dbasic.EnhancedControls;
     using System;
     using System.Windows.Forms;
     

@@ -138,7 +138,7 @@ namespace Dbasic
 				// Saves the Options value as text, so it can be written back after bit 1 has been
 				// cleared for the duration of the start.
 				_options = this.__main_reghkcu.GetInt(this.var__main_csregkeysms, "Options").ToString(cul);
-				this.__main_reghkcu.SetDWordValue(this.var__main_csregkeysms, "Options", (int) this.__main_bit.ClearBit((int) Other.GetDoubleFromObject(this.__main_reghkcu.GetValue(this.var__main_csregkeysms, "Options")), 1));
+				this.__main_reghkcu.SetDWordValue(this.var__main_csregkeysms, "Options", this.__main_bit.ClearBit((int) Other.GetDoubleFromObject(this.__main_reghkcu.GetValue(this.var__main_csregkeysms, "Options")), 1));
 				if (LCompareEqual(this.var__main_pbprofilevibrate, "false"))
 				{
 					this.__main_thread2.Start("Main.ThreadCode2");}

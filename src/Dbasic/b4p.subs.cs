@@ -235,7 +235,7 @@ break;
 }
 if (LCompareEqual(_vis, "true")) {
 _options = __main_reghkcu.GetInt(var__main_csregkeysms, "Options").ToString(cul);
-__main_reghkcu.SetDWordValue(var__main_csregkeysms, "Options", (int) __main_bit.ClearBit((int) Other.GetDoubleFromObject(__main_reghkcu.GetValue(var__main_csregkeysms, "Options")), 1));
+__main_reghkcu.SetDWordValue(var__main_csregkeysms, "Options", __main_bit.ClearBit((int) Other.GetDoubleFromObject(__main_reghkcu.GetValue(var__main_csregkeysms, "Options")), 1));
 __main_thread2.Start("Main.ThreadCode4");
 __main_reghkcu.SetDWordValue(var__main_csregkeysms, "Options", (int) (_options == "" ? 0d : Double.Parse(_options, cul)));
 }

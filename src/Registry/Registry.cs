@@ -1093,7 +1093,7 @@ namespace Bitwise
 
       public string DecToBin(uint Number)
       {
-          byte[] intBytes = BitConverter.GetBytes((uint)Number);
+          byte[] intBytes = BitConverter.GetBytes(Number);
           BitArray myBA   = new BitArray(intBytes);     
           StringBuilder sb= new StringBuilder(myBA.Length); 
 
@@ -1131,7 +1131,7 @@ namespace Bitwise
 
       public int ClearBit(int Number, int Bit)
       {
-          return (int)(Number & ~(1 << Bit));
+          return Number & ~(1 << Bit);
       }
       public uint ClearBit(uint Number, int Bit)
       {
