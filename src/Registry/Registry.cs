@@ -753,7 +753,7 @@ namespace Door
     public class Event  : IDisposable
     {
         private object[] eventObject;
-        private EventHandler p;
+        private EventHandler newEvent;
         private object args;
         private object source;
         private EventInfo eInfo;
@@ -763,11 +763,11 @@ namespace Door
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
-            {   p   += value;}
+            {   newEvent += value;}
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
-            {   p   -= value;}
+            {   newEvent -= value;}
         }
 
         public Event(object Object, string Event)
@@ -801,13 +801,13 @@ namespace Door
         {
             // The last event's args are kept for Data, and are overwritten by each new event.
             args                    = e;
-            if(p != null)
-                p(eventObject, null);
+            if(newEvent != null)
+                newEvent(eventObject, null);
         }
 
         public void Dispose()
         {
-            p   = null;
+            newEvent = null;
             eInfo.RemoveEventHandler(source, handler);
         }
     }

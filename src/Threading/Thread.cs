@@ -118,20 +118,20 @@ namespace Threading{
 			int startLine = (int)method.GetType().GetField("LineI").GetValue(method);
 			object ln = lines[startLine];
 			ArrayList lnWords = (ArrayList)ln.GetType().GetField("words").GetValue(ln);
-			object ss = lnWords[1];
-			int itmp = (int)ss.GetType().GetField("KeyWord").GetValue(ss);
+			object word = lnWords[1];
+			int keyWord = (int)word.GetType().GetField("KeyWord").GetValue(word);
 			// A negative KeyWord on the declaration's second word is taken as a parameter, and the
 			// sub is refused.
-			if(-itmp > 0){
+			if(-keyWord > 0){
 				MessageBox.Show("A thread Sub cannot have parameters", "Error");
 				running = false;
 				return;
 			}
-			System.Reflection.MethodInfo jk = b4pobj.GetType().GetMethod("StartSub");
+			System.Reflection.MethodInfo startSub = b4pobj.GetType().GetMethod("StartSub");
 			Hashtable parms = new Hashtable();
 			// StartSub receives the sub object and an empty parameter table.
 			object[] arr = new object[]{method, parms};
-			jk.Invoke(b4pobj, arr);
+			startSub.Invoke(b4pobj, arr);
 			running = false;
 		}//threadcodeIDE
 
